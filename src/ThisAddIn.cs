@@ -4,6 +4,7 @@ using System.Data.SqlServerCe;
 using System.Linq;
 using System.Windows.Forms;
 using System.Diagnostics;
+using System.IO;
 using Office = Microsoft.Office.Core;
 using Outlook = Microsoft.Office.Interop.Outlook;
 using EventExtractor;
@@ -24,6 +25,7 @@ namespace Boomerang07
         private Microsoft.Office.Interop.Outlook.Folder boomerangFolder;
         private BoomerangToolbar boomerangTb;
         private bool isActivated = false;
+        private Timer timer;
 
         private void Explorer_Close()
         {
@@ -403,6 +405,76 @@ namespace Boomerang07
                 MessageBox.Show(e.Message);
                 _conn.Close();
             }
+        }
+
+        private void ThisAddIn_Startup(object sender, System.EventArgs e)
+        {
+            Directory.CreateDirectory(Utility.DataFolder);
+            AppDomain.CurrentDomain.SetData("DataDirectory", Utility.DataFolder);
+            _conn = new SqlCeConnection(Boomerang07.Properties.Settings.Default.BoomerangDBConnectionString);
+            if (!File.Exists(Path.Combine(Utility.DataFolder, "BoomerangDB.sdf")))
+            {
+                new SqlCeEngine(Boomerang07.Properties.Settings.Default.BoomerangDBConnectionString).CreateDatabase();
+                SqlCeCommand command = new SqlCeCommand(@"CREATE TABLE timetable (entryid nvarchar(256) NOT NULL PRIMARY KEY,
+                    returntime datetime NOT NULL, subject nvarchar(100))", _conn);
+                _conn.Open();
+                command.ExecuteNonQuery();
+                command.Dispose();
+                _conn.Close();
+            }
+
+            boomerangFolder = Utility.GetBoomerangFolder();
+            if (boomerangFolder == null)
+                boomerangFolder = Utility.CreateBoomerangFolder();
+            boomerangFolder.BeforeItemMove += new Outlook.MAPIFolderEvents_12_BeforeItemMoveEventHandler(boomerangFolder_BeforeItemMove);
+
+            explorer = this.Application.ActiveExplorer();
+            explorer.SelectionChange += new Outlook.ExplorerEvents_10_SelectionChangeEventHandler(Explorer_SelectionChange);
+            ((Outlook.ExplorerEvents_10_Event)explorer).Close += new Outlook.ExplorerEvents_10_CloseEventHandler(Explorer_Close);
+
+            boomerangTb = new BoomerangToolbar(explorer);
+            buttons = new List<Office.CommandBarButton>();
+            add_popup("Boomerang", button_Click, "In one hour", "In two hours", "In four hours", "Tomorrow morning",
+                "Tomorrow afternoon", "In two days", "In one week", "In two weeks", "In one month", "At a custom time", "By magic");
+            add_popup("Random", randomButton_Click, "Before 5pm today", "Within one week", "Within one month");
+            add_button(boomerangTb.toolbar.Controls, "Settings", show_settings);
+            add_button(boomerangTb.toolbar.Controls, "About", show_about);
+            add_button(boomerangTb.toolbar.Controls, "Tell a friend", tell_friend);
+
+            firstExpiration = DateTime.MinValue;
+            timer = new Timer();
+            timer.Interval = 60 * 1000;
+            timer.Tick += delegate { check_expired_messages(); };
+            timer.Start();
+        }
+
+        private void ThisAddIn_Shutdown(object sender, System.EventArgs e)
+        {
+            timer.Stop();
+            Boomerang07.Properties.Settings.Default.Save();
+        }
+
+        private void Explorer_SelectionChange()
+        {
+            lastItem = explorer.Selection.Count > 0 ? explorer.Selection[1] as Outlook.MailItem : null;
+        }
+
+        private void add_popup(string caption, Office._CommandBarButtonEvents_ClickEventHandler handler, params string[] captions)
+        {
+            popupMenu = (Office.CommandBarPopup)boomerangTb.toolbar.Controls.Add(Office.MsoControlType.msoControlPopup, missing, missing, missing, true);
+            popupMenu.Caption = caption;
+            foreach (string buttonCaption in captions)
+            {
+                add_button(popupMenu.Controls, buttonCaption, handler);
+            }
+        }
+
+        private void add_button(Office.CommandBarControls controls, string caption, Office._CommandBarButtonEvents_ClickEventHandler handler)
+        {
+            button = (Office.CommandBarButton)controls.Add(Office.MsoControlType.msoControlButton, missing, missing, missing, true);
+            button.Caption = caption;
+            button.Click += handler;
+            buttons.Add(button);
         }
 
         private void InternalStartup()
