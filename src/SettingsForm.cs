@@ -1,4 +1,3 @@
-using System;
 using System.Windows.Forms;
 using Outlook = Microsoft.Office.Interop.Outlook;
 using Boomerang07.Properties;

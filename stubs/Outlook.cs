@@ -124,15 +124,15 @@ namespace Microsoft.Office.Interop.Outlook
         {
             Folder folder = new Folder(Name, parent, parent.StoreID);
             Add(folder);
-            MailItem.Changed?.Invoke();
+            MailItem.Changes++;
             return folder;
         }
     }
 
     public class MailItem
     {
-        // Raised when an item moves or changes, for the explorer to show it anew.
-        internal static Action Changed;
+        // Counts the changes to items and folders, for the explorer to show them anew.
+        internal static int Changes;
 
         private bool unRead;
 
@@ -142,7 +142,7 @@ namespace Microsoft.Office.Interop.Outlook
         public string To { get; set; }
         public object Parent { get; private set; }
         public bool IsMarkedAsTask { get; private set; }
-        public bool UnRead { get { return unRead; } set { unRead = value; Changed?.Invoke(); } }
+        public bool UnRead { get { return unRead; } set { unRead = value; Changes++; } }
 
         // The folder left behind may cancel the move; the item keeps its EntryID in the new folder.
         public object Move(MAPIFolder DestFldr)
@@ -156,13 +156,13 @@ namespace Microsoft.Office.Interop.Outlook
             }
             DestFldr.Items.Add(this);
             Parent = DestFldr;
-            Changed?.Invoke();
+            Changes++;
             return this;
         }
 
         public void MarkAsTask(OlMarkInterval MarkInterval) { IsMarkedAsTask = true; }
 
-        public void Save() { Changed?.Invoke(); }
+        public void Save() { Changes++; }
 
         // The message window, for the user to address the message; this stand-in has no transport.
         public void Display(object Modal = null)
@@ -198,7 +198,7 @@ namespace Microsoft.Office.Interop.Outlook
         private readonly NameSpace session;
         private readonly TreeView folders = new TreeView { Dock = DockStyle.Left, Width = 180, HideSelection = false };
         private readonly ListView messages = new ListView { Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true, MultiSelect = false };
-        private bool changed;
+        private int shownChanges;
 
         public event ExplorerEvents_10_SelectionChangeEventHandler SelectionChange;
         private event ExplorerEvents_10_CloseEventHandler close;
@@ -224,7 +224,6 @@ namespace Microsoft.Office.Interop.Outlook
             folders.AfterSelect += delegate { ShowMessages(); };
             Controls.AddRange(new Control[] { messages, folders });
             CommandBars = new CommandBars(this);
-            MailItem.Changed += () => changed = true;
             System.Windows.Forms.Application.Idle += ShowChanges;
             FormClosed += delegate
             {
@@ -247,10 +246,8 @@ namespace Microsoft.Office.Interop.Outlook
         // Changes are shown once the add-in's handler has returned, as Outlook does.
         private void ShowChanges(object sender, EventArgs e)
         {
-            if (!changed)
-                return;
-            changed = false;
-            ShowFolders();
+            if (shownChanges != MailItem.Changes)
+                ShowFolders();
         }
 
         private void ShowFolders()
@@ -265,6 +262,7 @@ namespace Microsoft.Office.Interop.Outlook
                     folders.SelectedNode = node;
             }
             folders.ExpandAll();
+            shownChanges = MailItem.Changes;
             ShowMessages();
         }
 

@@ -43,7 +43,7 @@ public abstract class AddInTest : IDisposable
 
     public void Dispose()
     {
-        explorer.Dispose();
+        explorer.Close();
     }
 
     protected Outlook.MailItem Mail(string subject, string body = "")
@@ -89,6 +89,17 @@ public abstract class AddInTest : IDisposable
             }
         };
         timer.Start();
+    }
+
+    // Boomerangs a new message, lets its return time pass and runs the timer's check.
+    protected Outlook.MailItem Return()
+    {
+        Outlook.MailItem mail = Mail("Report");
+        Select(mail);
+        Click("In one hour");
+        Rows("UPDATE timetable SET returntime = '2000-01-01 00:00:00'");
+        CheckExpiredMessages();
+        return mail;
     }
 
     protected void CheckExpiredMessages()

@@ -36,11 +36,7 @@ public class BoomerangTests : AddInTest
     [Fact]
     public void ADueMessageComesBackUnreadAndFlagged()
     {
-        Outlook.MailItem mail = Mail("Report");
-        Select(mail);
-        Click("In one hour");
-        Rows("UPDATE timetable SET returntime = '2000-01-01 00:00:00'");
-        CheckExpiredMessages();
+        Outlook.MailItem mail = Return();
         Assert.Same(inbox, mail.Parent);
         Assert.True(mail.UnRead);
         Assert.True(mail.IsMarkedAsTask);

@@ -26,11 +26,7 @@ public class SettingsTests : AddInTest
         form.Controls[0].Controls.OfType<Button>().Single(b => b.Text == "Choose folder...").PerformClick();
         form.AcceptButton.PerformClick();
 
-        Outlook.MailItem mail = Mail("Report");
-        Select(mail);
-        Click("In one hour");
-        Rows("UPDATE timetable SET returntime = '2000-01-01 00:00:00'");
-        CheckExpiredMessages();
+        Outlook.MailItem mail = Return();
         Assert.Same(sent, mail.Parent);
         Assert.False(mail.UnRead);
         Assert.False(mail.IsMarkedAsTask);
