@@ -6,7 +6,7 @@ namespace Microsoft.Office.Core
 {
     public enum MsoControlType { msoControlButton = 1, msoControlPopup = 10 }
 
-    public enum MsoBarPosition { msoBarLeft = 0, msoBarTop = 1, msoBarRight = 2, msoBarBottom = 3, msoBarFloating = 4 }
+    public enum MsoBarPosition { msoBarLeft = 0, msoBarTop = 1, msoBarRight = 2, msoBarBottom = 3 }
 
     public delegate void _CommandBarButtonEvents_ClickEventHandler(CommandBarButton Ctrl, ref bool CancelDefault);
 
@@ -41,11 +41,10 @@ namespace Microsoft.Office.Core
 
         public CommandBarControls Controls { get { return new CommandBarControls(strip.Items); } }
 
-        // A floating bar stays at the top.
         public MsoBarPosition Position
         {
             get { return (MsoBarPosition)System.Array.IndexOf(sides, strip.Dock); }
-            set { strip.Dock = sides[value < MsoBarPosition.msoBarFloating ? (int)value : 1]; }
+            set { strip.Dock = sides[(int)value]; }
         }
 
         public int RowIndex { get; set; }

@@ -9,7 +9,7 @@ using Microsoft.Office.Core;
 
 namespace Microsoft.Office.Interop.Outlook
 {
-    public enum OlDefaultFolders { olFolderDeletedItems = 3, olFolderSentMail = 5, olFolderInbox = 6 }
+    public enum OlDefaultFolders { olFolderSentMail = 5, olFolderInbox = 6 }
     public enum OlItemType { olMailItem = 0 }
     public enum OlMarkInterval { olMarkNoDate = 4 }
 
@@ -53,7 +53,7 @@ namespace Microsoft.Office.Interop.Outlook
 
         public MAPIFolder GetDefaultFolder(OlDefaultFolders FolderType)
         {
-            return root.Folders[FolderType == OlDefaultFolders.olFolderInbox ? 0 : FolderType == OlDefaultFolders.olFolderSentMail ? 1 : 2];
+            return root.Folders[FolderType == OlDefaultFolders.olFolderInbox ? 0 : 1];
         }
 
         // Null when no folder holds the item, as the add-in expects of a message moved away.
