@@ -209,7 +209,6 @@ namespace Microsoft.Office.Interop.Outlook
         internal Explorer(NameSpace session)
         {
             this.session = session;
-            Text = "Inbox - Outlook";
             Size = new Size(800, 500);
             messages.Columns.Add("Subject", 480);
             messages.Columns.Add("Flag", 60);
