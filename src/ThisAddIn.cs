@@ -46,7 +46,7 @@ namespace Boomerang07
             Microsoft.Office.Interop.Outlook.MailItem item = (anItem as Outlook.MailItem);
             if (item != null)
             {
-                if (!(destination.EntryID.Equals(Utility.GetBoomerangFolder().EntryID)))
+                if (destination == null || !(destination.EntryID.Equals(Utility.GetBoomerangFolder().EntryID)))
                 {
                     remove_database_entry(item.EntryID);
                 }

@@ -145,6 +145,7 @@ namespace Microsoft.Office.Interop.Outlook
         public bool UnRead { get { return unRead; } set { unRead = value; Changes++; } }
 
         // The folder left behind may cancel the move; the item keeps its EntryID in the new folder.
+        // No folder deletes the item for good, as Shift+Delete does: the folder left behind is told no destination.
         public object Move(MAPIFolder DestFldr)
         {
             MAPIFolder from = Parent as MAPIFolder;
@@ -154,7 +155,7 @@ namespace Microsoft.Office.Interop.Outlook
                     return null;
                 from.Items.Remove(this);
             }
-            DestFldr.Items.Add(this);
+            DestFldr?.Items.Add(this);
             Parent = DestFldr;
             Changes++;
             return this;
@@ -218,6 +219,11 @@ namespace Microsoft.Office.Interop.Outlook
                 MAPIFolder folder = Selection.Count > 0 ? session.PickFolder() : null;
                 if (folder != null)
                     ((MailItem)Selection[1]).Move(folder);
+            });
+            messages.ContextMenuStrip.Items.Add("Delete permanently", null, delegate
+            {
+                if (Selection.Count > 0)
+                    ((MailItem)Selection[1]).Move(null);
             });
             messages.SelectedIndexChanged += delegate { SelectionChange?.Invoke(); };
             folders.AfterSelect += delegate { ShowMessages(); };

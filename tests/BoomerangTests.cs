@@ -55,12 +55,17 @@ public class BoomerangTests : AddInTest
     }
 
     [Fact]
-    public void AMessageMovedOutOfBoomerangByHandLosesItsRow()
+    public void AMessageMovedOutOfBoomerangOrDeletedByHandLosesItsRow()
     {
         Outlook.MailItem mail = Mail("Report");
         Select(mail);
         Click("In one hour");
         mail.Move(inbox);
+        Assert.Empty(Rows());
+
+        Select(mail);
+        Click("In one hour");
+        mail.Move(null);
         Assert.Empty(Rows());
     }
 }
