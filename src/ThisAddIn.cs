@@ -265,6 +265,10 @@ namespace Boomerang07
                                 break;
                         }
 
+                        // A cancelled dialog leaves the message where it is, still selected.
+                        if (returnTime == DateTime.MaxValue)
+                            return;
+
                         System.Runtime.InteropServices.Marshal.ReleaseComObject(lastItem);
                         lastItem = null;
 

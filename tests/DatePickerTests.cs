@@ -51,6 +51,8 @@ public class DatePickerTests : AddInTest
         Answer<CustomDatePicker>(picker => picker.CancelButton.PerformClick());
         Click("At a custom time");
         Assert.Equal(chosen, Rows()[mail.EntryID]);
+        Click("In one hour");
+        Assert.NotEqual(chosen, Rows()[mail.EntryID]);
     }
 
     [Fact]
