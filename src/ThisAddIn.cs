@@ -59,18 +59,19 @@ namespace Boomerang07
         private void move_expired_messages()
         {
             Outlook.MailItem item;
+            SqlCeCommand command = new SqlCeCommand();
+            SqlCeDataReader reader = null;
             try
             {
                 List<MessageData> expired = new List<MessageData>();
                 
-                SqlCeCommand command = new SqlCeCommand();
                 command.Connection = _conn;
                 _conn.Open();
                 command.CommandText = @"SELECT entryid, subject
                 FROM timetable
                 WHERE (returntime < @currenttime)";
                 command.Parameters.AddWithValue("@currenttime", DateTime.Now);
-                SqlCeDataReader reader = command.ExecuteReader();
+                reader = command.ExecuteReader();
                 while (reader.Read())
                 {
                     MessageData d = new MessageData();
@@ -100,6 +101,7 @@ namespace Boomerang07
                         if (Boomerang07.Properties.Settings.Default.MarkUnread)
                         {
                             item.UnRead = true;
+                            item.Save();
                         }
                     }
                     remove_database_entry(data.entryID);
@@ -130,6 +132,9 @@ namespace Boomerang07
                   "Error Details below, please send them to us at support@vendor.example! (CTRL-C will copy" +
                   " this message to the clipboard)\n\n" +
                                 e.Message + "\n" + e.StackTrace);
+                if (reader != null)
+                    reader.Dispose();
+                command.Dispose();
                 _conn.Close();
             }
         }
